@@ -144,7 +144,7 @@ public class ImageModal : ComponentBase, IDisposable
         builder.OpenComponent<MudFab>(7);
         builder.AddAttribute(8, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, CloseModal));
         builder.AddAttribute(9, "StartIcon", Icons.Material.Filled.Close);
-        builder.AddAttribute(10, "DisableElevation", true);
+        builder.AddAttribute(10, "DropShadow", false);
         builder.CloseComponent();
 
         if (_isImage)

@@ -1,4 +1,3 @@
-using elrevan.Properties;
 namespace Services
 {
     public class Data

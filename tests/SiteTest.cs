@@ -1,0 +1,29 @@
+using Bunit;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using MudBlazor.Services;
+using Services;
+
+namespace elrevan.Tests;
+
+/// <summary>
+/// A bUnit context holding the services that Program.cs registers, with the configuration read
+/// from the shipped categories.json. MudBlazor's services only dispose asynchronously, which xunit
+/// 2 does through IAsyncLifetime.
+/// </summary>
+public abstract class SiteTest : BunitContext, IAsyncLifetime
+{
+    protected SiteTest()
+    {
+        JSInterop.Mode = JSRuntimeMode.Loose;
+        Services.AddSingleton<IConfiguration>(new ConfigurationBuilder().AddJsonFile("categories.json").Build());
+        Services.AddSingleton<ScrollDefer>();
+        Services.AddSingleton<Scroll>();
+        Services.AddSingleton<Data>();
+        Services.AddMudServices();
+    }
+
+    Task IAsyncLifetime.InitializeAsync() => Task.CompletedTask;
+
+    Task IAsyncLifetime.DisposeAsync() => DisposeAsync().AsTask();
+}
