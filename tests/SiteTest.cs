@@ -4,6 +4,9 @@ using Microsoft.Extensions.DependencyInjection;
 using MudBlazor.Services;
 using Services;
 
+// Data's category lists and ImageModal.CurrentObject are static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace elrevan.Tests;
 
 /// <summary>
