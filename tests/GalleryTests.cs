@@ -1,5 +1,4 @@
 using Bunit;
-using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
 using Services;
@@ -8,8 +7,6 @@ namespace elrevan.Tests;
 
 public class GalleryTests : SiteTest
 {
-    NavigationManager Nav => Services.GetRequiredService<NavigationManager>();
-
     IRenderedComponent<App> RenderAt(string address)
     {
         Nav.NavigateTo(address);

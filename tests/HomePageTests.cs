@@ -1,8 +1,6 @@
 using AngleSharp.Dom;
 using Bunit;
 using Components;
-using Microsoft.AspNetCore.Components;
-using Microsoft.Extensions.DependencyInjection;
 using Services;
 
 namespace elrevan.Tests;
@@ -40,8 +38,7 @@ public class HomePageTests : SiteTest
         Assert.Equal(Data.ServiceCategories.Select(c => (c.Label, c.Image)), cards.FindAll(".category-card")
             .Select(c => (c.QuerySelector(".category-card-label")!.TextContent, c.QuerySelector("img")!.GetAttribute("src")!)));
         cards.Find(".category-card").Click();
-        var nav = Services.GetRequiredService<NavigationManager>();
-        Assert.Equal("Motion Graphics", Uri.UnescapeDataString(nav.ToBaseRelativePath(nav.Uri)));
+        Assert.Equal("Motion Graphics", Path);
     }
 
     [Fact]

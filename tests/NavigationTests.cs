@@ -1,7 +1,5 @@
 using AngleSharp.Dom;
 using Bunit;
-using Microsoft.AspNetCore.Components;
-using Microsoft.Extensions.DependencyInjection;
 using MudBlazor.Services;
 using Services;
 
@@ -9,10 +7,6 @@ namespace elrevan.Tests;
 
 public class NavigationTests : SiteTest
 {
-    NavigationManager Nav => Services.GetRequiredService<NavigationManager>();
-
-    string Path => Uri.UnescapeDataString(Nav.ToBaseRelativePath(Nav.Uri));
-
     IRenderedComponent<App> RenderWide()
     {
         JSInterop.Setup<BrowserWindowSize>("mudResizeListener.getBrowserWindowSize").SetResult(new BrowserWindowSize { Width = 1280, Height = 800 });

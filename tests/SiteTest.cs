@@ -1,4 +1,5 @@
 using Bunit;
+using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor.Services;
@@ -25,6 +26,11 @@ public abstract class SiteTest : BunitContext, IAsyncLifetime
         Services.AddSingleton<Data>();
         Services.AddMudServices();
     }
+
+    protected NavigationManager Nav => Services.GetRequiredService<NavigationManager>();
+
+    /// <summary>The current address relative to the base, unescaped: "Motion Graphics", "" for the home page.</summary>
+    protected string Path => Uri.UnescapeDataString(Nav.ToBaseRelativePath(Nav.Uri));
 
     Task IAsyncLifetime.InitializeAsync() => Task.CompletedTask;
 
