@@ -55,6 +55,10 @@ public class GalleryTests : SiteTest
 
         Nav.NavigateTo("Nope");
         Assert.Equal("Invalid Url", app.Find(".mud-main-content").TextContent.Trim());
+
+        Nav.NavigateTo("testservice");
+        Assert.Single(app.FindAll(".modal"));
+        Assert.Empty(app.FindAll(".short-grid-container, .video-grid-container, .image-grid-container"));
     }
 
     [Fact]

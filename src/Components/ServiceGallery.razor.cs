@@ -47,9 +47,9 @@ public class ServiceGallery : ComponentBase
         builder.OpenComponent<ImageModal>(0);
         builder.CloseComponent();
 
-        // Each section and its leading line breaks is skipped when its list is empty, so an empty
-        // category renders only the modal and style.
-        if (ServiceCategoryData.GalleryShorts.Any())
+        // Each section and its leading line breaks is skipped when its list is empty or no category
+        // is given (the bare /testservice route), so either renders only the modal and style.
+        if (ServiceCategoryData?.GalleryShorts.Any() == true)
         {
             builder.AddMarkupContent(1, LineBreaks);
             builder.OpenElement(2, "div");
@@ -69,7 +69,7 @@ public class ServiceGallery : ComponentBase
             builder.CloseElement();
         }
 
-        if (ServiceCategoryData.GalleryVideos.Any())
+        if (ServiceCategoryData?.GalleryVideos.Any() == true)
         {
             builder.AddMarkupContent(9, LineBreaks);
             builder.OpenElement(10, "div");
@@ -87,7 +87,7 @@ public class ServiceGallery : ComponentBase
             builder.CloseElement();
         }
 
-        if (ServiceCategoryData.GalleryImages.Any())
+        if (ServiceCategoryData?.GalleryImages.Any() == true)
         {
             builder.AddMarkupContent(17, LineBreaks);
             builder.OpenElement(18, "div");
