@@ -58,7 +58,7 @@ public class ServiceGallery : ComponentBase
             {
                 // v.Video is placed into the embed URL as it stands; modestbranding and rel are
                 // YouTube player options.
-                var src = ($"https://www.youtube.com/embed/{v.Video}?modestbranding=1&rel=0");
+                var src = $"https://www.youtube.com/embed/{v.Video}?modestbranding=1&rel=0";
                 builder.OpenElement(4, "iframe");
                 builder.AddAttribute(5, "allow", "fullscreen;");
                 builder.AddAttribute(6, "class", "short-preview-container");
@@ -76,7 +76,7 @@ public class ServiceGallery : ComponentBase
             builder.AddAttribute(11, "class", "video-grid-container");
             foreach (var v in ServiceCategoryData.GalleryVideos)
             {
-                var src = ($"https://www.youtube.com/embed/{v.Video}?modestbranding=1&rel=0");
+                var src = $"https://www.youtube.com/embed/{v.Video}?modestbranding=1&rel=0";
                 builder.OpenElement(12, "iframe");
                 builder.AddAttribute(13, "allow", "fullscreen;");
                 builder.AddAttribute(14, "class", "video-preview-container");
@@ -101,10 +101,8 @@ public class ServiceGallery : ComponentBase
 
                 builder.OpenComponent<MudImage>(23);
                 builder.AddAttribute(24, "ObjectFit", ObjectFit.Cover);
-                // The nullable casts match MudImage's int? Height and Width parameters; a plain
-                // int would not match those types.
-                builder.AddAttribute(25, "Height", (int?)320);
-                builder.AddAttribute(26, "Width", (int?)320);
+                builder.AddAttribute(25, "Height", 320);
+                builder.AddAttribute(26, "Width", 320);
                 builder.AddAttribute(27, "Src", sr.SmallImage);
                 builder.AddAttribute(28, "Elevation", 25);
                 builder.AddAttribute(29, "loading", "lazy");

@@ -12,8 +12,8 @@ namespace Services
             // overwrites the galleries shared by all readers.
             foreach (var serviceCategory in ServiceCategories)
             {
-                var prefix = $"data/imgs-and-videos/categories";
-                var prefix_small = $"data/imgs-and-videos/categories_small";
+                var prefix = "data/imgs-and-videos/categories";
+                var prefix_small = "data/imgs-and-videos/categories_small";
 
                 var label = serviceCategory.Label;
 
