@@ -12,12 +12,12 @@ public class ServiceCategoryCards : ComponentBase
         builder.OpenElement(2, "div");
         builder.AddAttribute(3, "class", "work-categories-container");
         // Label doubles as the card link; a null Label gives an empty link.
-        foreach (var sr in Services.Data.ServiceCategories)
+        foreach (var category in Services.Data.ServiceCategories)
         {
             builder.OpenComponent<ServiceCategoryCard>(4);
-            builder.AddAttribute(5, "Image", sr.Image);
-            builder.AddAttribute(6, "Link", sr.Label ?? "");
-            builder.AddAttribute(7, "Label", sr.Label);
+            builder.AddAttribute(5, "Image", category.Image);
+            builder.AddAttribute(6, "Link", category.Label ?? "");
+            builder.AddAttribute(7, "Label", category.Label);
             builder.CloseComponent();
         }
         builder.CloseElement();

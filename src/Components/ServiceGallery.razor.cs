@@ -30,7 +30,7 @@ public class ServiceGallery : ComponentBase
     /// Relies on an ImageModal having been initialized first; this component renders one at the top
     /// of its own tree for that reason.
     /// </summary>
-    void OpenDialog(string image,bool isImage)
+    void OpenModal(string image,bool isImage)
     {
         ImageModal.CurrentObject.ShowModal(image, isImage);
 
@@ -92,18 +92,18 @@ public class ServiceGallery : ComponentBase
             builder.AddMarkupContent(17, LineBreaks);
             builder.OpenElement(18, "div");
             builder.AddAttribute(19, "class", "image-grid-container");
-            foreach (var sr in ServiceCategoryData.GalleryImages)
+            foreach (var image in ServiceCategoryData.GalleryImages)
             {
                 builder.OpenElement(20, "button");
                 builder.AddAttribute(21, "class", "image-grid-child");
-                // sr is the loop variable, so each handler keeps its own item's full-size Image.
-                builder.AddAttribute(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, (MouseEventArgs e) => OpenDialog(sr.Image, isImage:true)));
+                // image is the loop variable, so each handler keeps its own item's full-size Image.
+                builder.AddAttribute(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, (MouseEventArgs e) => OpenModal(image.Image, isImage:true)));
 
                 builder.OpenComponent<MudImage>(23);
                 builder.AddAttribute(24, "ObjectFit", ObjectFit.Cover);
                 builder.AddAttribute(25, "Height", 320);
                 builder.AddAttribute(26, "Width", 320);
-                builder.AddAttribute(27, "Src", sr.SmallImage);
+                builder.AddAttribute(27, "Src", image.SmallImage);
                 builder.AddAttribute(28, "Elevation", 25);
                 builder.AddAttribute(29, "loading", "lazy");
                 builder.CloseComponent();

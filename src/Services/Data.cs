@@ -13,7 +13,7 @@ namespace Services
             foreach (var serviceCategory in ServiceCategories)
             {
                 var prefix = "data/imgs-and-videos/categories";
-                var prefix_small = "data/imgs-and-videos/categories_small";
+                var smallPrefix = "data/imgs-and-videos/categories_small";
 
                 var label = serviceCategory.Label;
 
@@ -31,7 +31,7 @@ namespace Services
                         serviceCategory.GalleryImages = galleryData[label]["images"].Select(path => new GalleryImageData()
                         {
                             Image = $"{prefix}/{label}/{path}",
-                            SmallImage = $"{prefix_small}/{label}/{path}",
+                            SmallImage = $"{smallPrefix}/{label}/{path}",
                         }).ToList();
                     }
                     else
